@@ -1,0 +1,6 @@
+namespace PELDEBEX.Client.Framework.Note.Editor.EventArgs
+{
+    public class ComposeNewNoteArgs : System.EventArgs
+    {
+    }
+}

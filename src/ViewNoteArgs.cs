@@ -1,0 +1,6 @@
+namespace PELDEBEX.Client.Framework.Note.Editor.EventArgs
+{
+    public class ViewNoteArgs : System.EventArgs
+    {
+    }
+}
