@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Handler = System.Func<string, object, System.EventArgs, System.EventArgs>;
 
 namespace PELDEBEX.Client.Framework
 {
@@ -8,13 +9,13 @@ namespace PELDEBEX.Client.Framework
     /// </summary>
     public abstract class BaseClass : IDisposable
     {
-        private Dictionary<string, Func<string, object, EventArgs, EventArgs>> m_actions = new Dictionary<string, Func<string, object, EventArgs, EventArgs>>();
+        private Dictionary<string, Handler> m_actions = new Dictionary<string, Handler>();
 
         public virtual void RegisterHandlers()
         {
         }
 
-        protected void AddSupportedAction(string key, Func<string, object, EventArgs, EventArgs> handler)
+        protected void AddSupportedAction(string key, Handler handler)
         {
             m_actions[key] = handler;
         }

@@ -21,9 +21,6 @@ namespace PELDEBEX.Library.Provider
             get { return m_attributes["name"]; }
         }
 
-        /// <summary>
-        /// Assembly-qualified name of the provider's class.
-        /// </summary>
         public string Type
         {
             get { return m_attributes["type"]; }

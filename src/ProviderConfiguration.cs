@@ -16,9 +16,6 @@ namespace PELDEBEX.Library.Provider
             get { return defaultProvider; }
         }
 
-        /// <summary>
-        /// Provider entries keyed by name.
-        /// </summary>
         public Hashtable Providers
         {
             get { return m_providers; }

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Xml;
 using PELDEBEX.Client.Note.Editor;
 using Xunit;
@@ -10,25 +9,24 @@ namespace Tests
 {
     public class NoteConfigurationTests
     {
-        internal static NoteConfiguration load(string providers)
+        internal static NoteConfiguration load(string defaultProvider, string providers)
         {
             XmlDocument document = new XmlDocument();
-            document.LoadXml("<Note defaultProvider='Personal'><providers>" + providers + "</providers></Note>");
+            document.LoadXml("<Note defaultProvider='" + defaultProvider + "'><providers>" + providers + "</providers></Note>");
             return (NoteConfiguration)new NoteConfigurationHandler().Create(null, null, document.DocumentElement);
         }
 
         [Fact]
-        public void SectionLoadsWithTheSettingsDefaultOnlyWhenConfigured()
+        public void SettingsDefaultAppliesOnlyWhenConfigured()
         {
-            Assert.Equal(new[] { "Personal", "Shared" }, NoteConfiguration.Instance.Providers.Keys.Cast<string>().OrderBy(name => name));
             Assert.Equal("Shared", NoteConfiguration.Instance.DefaultProvider);
-            Assert.Equal("Personal", load("<add name='Personal' type='x' />").DefaultProvider);
+            Assert.Equal("Personal", load("Personal", "<add name='Personal' type='x' />").DefaultProvider);
         }
 
         [Fact]
         public void ChangeDefaultProviderTakesOnlyAnotherConfiguredName()
         {
-            NoteConfiguration configuration = load("<add name='Personal' type='x' /><add name='Shared' type='x' />");
+            NoteConfiguration configuration = load("Personal", "<add name='Personal' type='x' /><add name='Shared' type='x' />");
             Assert.False(configuration.changeDefaultProvider("Unknown"));
             Assert.False(configuration.changeDefaultProvider("Shared"));
             Assert.Equal("Shared", configuration.DefaultProvider);

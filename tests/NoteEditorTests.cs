@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Drives a NoteEditor as the host does, through its action keys; needs a display (Xvfb).
+    /// Drives a NoteEditor as the host does, by its action keys; needs a display (Xvfb).
     /// </summary>
     public class NoteEditorTests
     {
@@ -21,20 +21,17 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs a dialog action and hands its window to inspect once the window is idle.
+        /// Hands a dialog's window to inspect once its modal loop is idle.
         /// </summary>
-        private void actModal(string action, EventArgs e, Action<Form> inspect)
+        private static void onIdle(Action<Form> inspect)
         {
             EventHandler idle = null;
             idle = delegate
             {
                 Application.Idle -= idle;
-                Form window = Application.OpenForms[0];
-                inspect(window);
-                window.Close();
+                inspect(Application.OpenForms[0]);
             };
             Application.Idle += idle;
-            act(action, e);
         }
 
         private static TextBox box(Form window)
@@ -42,26 +39,32 @@ namespace Tests
             return window.Controls.OfType<TextBox>().Single();
         }
 
-        private static Button save(Form window)
+        private static void save(Form window)
         {
-            return window.Controls.OfType<Button>().SingleOrDefault();
+            window.Controls.OfType<Button>().Single().PerformClick();
         }
 
-        private void compose(string folder, string subject, string text)
+        private void compose(string folder)
         {
-            string file = Path.Combine(folder, subject + ".txt");
-            File.Delete(file);
-            act("ComposeNote", new ComposeNewNoteArgs { Subject = subject, Text = text });
+            File.Delete(folder + "/Compose.txt");
+            act("ComposeNote", new ComposeNewNoteArgs { Subject = "Compose", Text = "some text" });
             Form window = Application.OpenForms[0];
-            Assert.Equal(subject, window.Text);
-            Assert.Equal(text, box(window).Text);
-            save(window).PerformClick();
+            Assert.Equal("Compose", window.Text);
+            Assert.Equal("some text", box(window).Text);
+            save(window);
             Assert.Empty(Application.OpenForms);
-            Assert.Equal(text, File.ReadAllText(file));
+            Assert.Equal("some text", File.ReadAllText(folder + "/Compose.txt"));
+        }
+
+        private static void assertViewed(Form window)
+        {
+            Assert.Equal("saved text", box(window).Text);
+            Assert.True(box(window).ReadOnly);
+            Assert.Empty(window.Controls.OfType<Button>());
         }
 
         [Fact]
-        public void StartingTheModuleLoadsTheSettingsDefault()
+        public void StartingTheModuleLoadsTheConfiguredProviders()
         {
             Assert.Equal(new[] { "Personal", "Shared" }, NoteEditor.Providers.OrderBy(name => name));
             Assert.Equal("Shared", NoteEditor.DefaultProviderName);
@@ -71,18 +74,19 @@ namespace Tests
         [Fact]
         public void ComposeNoteSavesToTheDefaultFolder()
         {
-            compose("shared-notes", "Compose", "some text");
+            compose("shared-notes");
         }
 
         [Fact]
         public void ComposeNoteDialogSavesWhatWasTyped()
         {
             File.Delete("shared-notes/Dialog.txt");
-            actModal("ComposeNoteDialog", new ComposeNewNoteArgs { Subject = "Dialog", Text = "given" }, delegate(Form window)
+            onIdle(delegate(Form window)
             {
                 box(window).Text = "typed";
-                save(window).PerformClick();
+                save(window);
             });
+            act("ComposeNoteDialog", new ComposeNewNoteArgs { Subject = "Dialog", Text = "given" });
             Assert.Equal("typed", File.ReadAllText("shared-notes/Dialog.txt"));
         }
 
@@ -92,19 +96,16 @@ namespace Tests
             File.WriteAllText("shared-notes/Viewed.txt", "saved text");
             act("ViewNote", new ViewNoteArgs { Subject = "Viewed" });
             Form shown = Application.OpenForms[0];
-            Assert.Equal("saved text", box(shown).Text);
-            Assert.True(box(shown).ReadOnly);
-            Assert.Null(save(shown));
+            assertViewed(shown);
             shown.Close();
 
-            string text = null;
-            actModal("ViewNoteDialog", new ViewNoteArgs { Subject = "Viewed" }, delegate(Form window)
+            onIdle(delegate(Form window)
             {
-                text = box(window).Text;
-                Assert.True(box(window).ReadOnly);
-                Assert.Null(save(window));
+                shown = window;
+                window.Close();
             });
-            Assert.Equal("saved text", text);
+            act("ViewNoteDialog", new ViewNoteArgs { Subject = "Viewed" });
+            assertViewed(shown);
         }
 
         [Fact]
@@ -117,7 +118,7 @@ namespace Tests
             {
                 NoteEditor.setDefaultProvider("Personal");
                 Assert.Equal("Personal", NoteEditor.DefaultProviderName);
-                compose("notes", "Switched", "personal text");
+                compose("notes");
             }
             finally
             {
@@ -130,10 +131,9 @@ namespace Tests
         public void UnresolvableProviderTypeGivesNoProvider()
         {
             NoteConfiguration configured = NoteConfiguration.Instance;
-            NoteConfiguration.Instance = NoteConfigurationTests.load("<add name='Personal' type='x' /><add name='Broken' type='No.Such.Type, Nowhere' />");
+            NoteConfiguration.Instance = NoteConfigurationTests.load("Broken", "<add name='Broken' type='No.Such.Type, Nowhere' />");
             try
             {
-                NoteConfiguration.Instance.changeDefaultProvider("Broken");
                 Assert.Null(NoteProvider.Instance());
             }
             finally
