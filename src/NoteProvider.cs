@@ -54,9 +54,8 @@ namespace PELDEBEX.Client.Note.Editor
                 }
                 catch (Exception e)
                 {
-                    // Failure is only logged; the method then returns null, so callers must handle
-                    // a missing provider.
                     logger.Error("Unable to load provider", e);
+                    throw new System.Configuration.ConfigurationErrorsException("Unable to load provider", e);
                 }
             }
             return NoteProvider.m_providers[providerKey] as NoteProvider;

@@ -128,13 +128,13 @@ namespace Tests
         }
 
         [Fact]
-        public void UnresolvableProviderTypeGivesNoProvider()
+        public void UnresolvableProviderTypeStopsTheModuleFromStarting()
         {
             NoteConfiguration configured = NoteConfiguration.Instance;
             NoteConfiguration.Instance = NoteConfigurationTests.load("Broken", "<add name='Broken' type='No.Such.Type, Nowhere' />");
             try
             {
-                Assert.Null(NoteProvider.Instance());
+                Assert.Throws<System.Configuration.ConfigurationErrorsException>(() => new NoteEditor());
             }
             finally
             {
