@@ -32,7 +32,6 @@ namespace PELDEBEX.Client.Note.Editor
         public static NoteProvider Instance()
         {
             NoteConfiguration configuration = NoteConfiguration.Instance;
-            Type type;
             // Throws if the configured default is absent from Providers, since provider is then
             // null.
             PELDEBEX.Library.Provider.Provider provider = (PELDEBEX.Library.Provider.Provider)configuration.Providers[configuration.DefaultProvider];
@@ -46,11 +45,10 @@ namespace PELDEBEX.Client.Note.Editor
                 {
                     // Type.GetType returns null for an unresolvable type name, which makes
                     // CreateInstance throw and lands in the catch.
-                    type = Type.GetType(provider.Type);
-                    NoteProvider mailProvider = Activator.CreateInstance(type) as NoteProvider;
-                    mailProvider.Name = provider.Name;
-                    mailProvider.Initialize(provider.Attributes);
-                    NoteProvider.m_providers[providerKey] = mailProvider;
+                    NoteProvider noteProvider = Activator.CreateInstance(Type.GetType(provider.Type)) as NoteProvider;
+                    noteProvider.Name = provider.Name;
+                    noteProvider.Initialize(provider.Attributes);
+                    NoteProvider.m_providers[providerKey] = noteProvider;
                 }
                 catch (Exception e)
                 {
