@@ -11,9 +11,9 @@ namespace PELDEBEX.Client.Note.Editor
         #region IConfigurationSectionHandler Members
         public virtual object Create(object parent, object context, XmlNode node)
         {
-            NoteConfiguration image = new NoteConfiguration();
-            image.LoadValuesFromConfigurationXml(node);
-            return image;
+            NoteConfiguration configuration = new NoteConfiguration();
+            configuration.LoadValuesFromConfigurationXml(node);
+            return configuration;
         }
         #endregion
     }
